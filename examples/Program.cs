@@ -22,10 +22,18 @@ static class Program
 		{
 			if (args.Length == 1 && args[0] == "tags")
 			{
-				NetworkTags tags = burner.CreateNetworkTags(0);
-				Console.WriteLine(tags == null ? "No tags chosen." : "Tags chosen.");
-				tags?.Dispose();
-				return 0;
+				try
+				{
+					NetworkTags tags = burner.CreateNetworkTags(0);
+					Console.WriteLine(tags == null ? "No tags chosen." : "Tags chosen.");
+					tags?.Dispose();
+					return 0;
+				}
+				catch (InvalidOperationException e)
+				{
+					Console.Error.WriteLine(e.Message);
+					return 1;
+				}
 			}
 
 			burner.ProcessEvent += (s, e) => Console.WriteLine("progress {0:0.#}% ({1} of {2} bytes)", e.m_fPercent, e.m_dBytesWritten, e.m_dImageSize);
