@@ -1,5 +1,3 @@
-using b;
-using BelnoVex;
 using InternetDBGUI;
 using System;
 using System.Collections;

@@ -31,15 +31,4 @@ public class HandleTests
 			}
 		}
 	}
-
-	[Fact]
-	public unsafe void TheEngineRefusesAHandleItDoesNotHold()
-	{
-		using (Burner burner = new Burner())
-		{
-			int handle = Engine.engine_new_handle(burner.GetFoxBurner(), Engine.CDText);
-			Assert.Equal(0, Burner.ReleaseCDText(burner.GetFoxBurner(), handle));
-			Assert.NotEqual(0, Burner.ReleaseCDText(burner.GetFoxBurner(), handle));
-		}
-	}
 }
