@@ -38,8 +38,8 @@ namespace BelnoVex
 
         public FileDateTime(DateTime dateTime)
         {
-            // Year is stored as an offset from 1900 in a signed byte, so only 1772..2027 fit; 2024
-            // becomes 124.
+            // Year is stored as an offset from 1900 in one byte and read back unsigned, so 1900..2155
+            // fit; 2031 becomes 131.
             Year = (SByte)(dateTime.Year - 1900);
             Month = (SByte)dateTime.Month;
             Day = (SByte)dateTime.Day;
@@ -51,7 +51,7 @@ namespace BelnoVex
         public FileDateTime(int nYear, int nMonth, int nDay, int nHour, int nMinute, int nSecond)
         {
             // The year here is taken as-is and must already be the offset from 1900; values
-            // outside -128..127 wrap silently.
+            // outside 0..255 wrap silently.
             Year = (SByte)nYear;
             Month = (SByte)nMonth;
             Day = (SByte)nDay;
@@ -64,7 +64,7 @@ namespace BelnoVex
         {
             // Throws ArgumentOutOfRangeException if any field is out of range, for example a month
             // of 0.
-            DateTime dt = new DateTime(Year+1900, Month, Day, Hour, Minute, Second);
+            DateTime dt = new DateTime((byte)Year+1900, Month, Day, Hour, Minute, Second);
             return dt;
         }
 

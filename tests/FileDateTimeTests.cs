@@ -7,13 +7,13 @@ public class FileDateTimeTests
 	[Fact]
 	public unsafe void DateTimeGoesToTheNativeStampAndBack()
 	{
-		DateTime time = new DateTime(2024, 2, 29, 23, 58, 7);
+		DateTime time = new DateTime(2032, 2, 29, 23, 58, 7);
 		byte* stamp = stackalloc byte[6];
 
 		new FileDateTime(time).ToSFileDateTime((SFileDateTime*)stamp);
 		FileDateTime back = new FileDateTime((SFileDateTime*)stamp);
 
-		Assert.Equal(new byte[] { 124, 2, 29, 23, 58, 7 }, new[] { stamp[0], stamp[1], stamp[2], stamp[3], stamp[4], stamp[5] });
+		Assert.Equal(new byte[] { 132, 2, 29, 23, 58, 7 }, new[] { stamp[0], stamp[1], stamp[2], stamp[3], stamp[4], stamp[5] });
 		Assert.Equal(time, back.ToDateTime());
 	}
 
