@@ -42,6 +42,11 @@ namespace BelnoVex
 		/////////////////////////////////////////////////////////////////
 		/// Dispose
 		#region
+		~CDText()
+		{
+			Dispose(false);
+		}
+
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose(bool bDisposing)
 		{

@@ -54,6 +54,11 @@ namespace BelnoVex
         /////////////////////////////////////////////////////////////////
         /// Dispose
         #region
+        ~DiskDirectory()
+        {
+            Dispose(false);
+        }
+
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose(bool bDisposing)
         {

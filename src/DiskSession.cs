@@ -43,6 +43,11 @@ namespace BelnoVex
 		/////////////////////////////////////////////////////////////////
 		/// Dispose
 		#region
+		~DiskSession()
+		{
+			Dispose(false);
+		}
+
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose(bool bDisposing)
 		{

@@ -48,6 +48,11 @@ namespace BelnoVex
 		/// Dispose
 		#region
 
+		~ExtendedDeviceCapabilities()
+		{
+			Dispose(false);
+		}
+
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose(bool bDisposing)
 		{

@@ -148,10 +148,10 @@ namespace BelnoVex
 			}
 			finally
 			{
-				// On failure the base form is disposed directly, because the caller never gets a
-				// reference to call Dispose on.
+				// On failure the form disposes itself, native matches included, because the caller
+				// never gets a reference to call Dispose on.
 				if (!bConstructed)
-					base.Dispose(true);
+					this.Dispose(true);
 			}
 		}
 

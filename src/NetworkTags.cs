@@ -44,6 +44,11 @@ namespace BelnoVex
 		/////////////////////////////////////////////////////////////////
 		/// Dispose
 		#region
+		~NetworkTags()
+		{
+			Dispose(false);
+		}
+
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose(bool bDisposing)
 		{
