@@ -20,8 +20,6 @@ static unsafe class Engine
 	[DllImport("engine")]
 	internal static extern void engine_handle_counts(int kind, out int live, out int refused);
 	[DllImport("engine")]
-	internal static extern int engine_blocks();
-	[DllImport("engine")]
 	static extern int ol(BelnoVex.NewSDK.FoxBurner* burner, int tags, int field, KString* text);
 
 	/// <summary>

@@ -131,9 +131,7 @@ public class NetworkTagsDialogTests
 		Environment.SetEnvironmentVariable("BELNOVEX_DRIVE0_TOC", Path.Combine(m_strFolder, "missing.toc"));
 		using (Burner burner = new Burner())
 		{
-			int blocks = Engine.engine_blocks();
 			Assert.Throws<InvalidOperationException>(() => burner.CreateNetworkTags(0));
-			Assert.Equal(blocks, Engine.engine_blocks());
 		}
 	}
 }

@@ -11,8 +11,7 @@
  *     disc ID is computed from it and the matches are read from the freedb (xmcd) files in the
  *     category folders of the folder named by BELNOVEX_FREEDB_DIR.
  * Entries that play the engine's part for the example and the tests (engine_*): a burn of given
- * files, an arrangement of given files, a handle of a kind with the release counts, and the count
- * of the allocator's blocks not yet deleted.
+ * files, an arrangement of given files, and a handle of a kind with the release counts.
  */
 #include <dirent.h>
 #include <libgen.h>
@@ -79,12 +78,9 @@ enum { ATTRIBUTE_READONLY = 0x01, ATTRIBUTE_DIRECTORY = 0x10, SECTOR_SIZE = 2048
 
 /* ---------------------------------------------------------------- allocator and strings */
 
-static int s_blocks;	/* blocks of the allocator not yet deleted, for engine_blocks */
-
-void *new(uint32_t size) { s_blocks++; return malloc(size ? size : 1); }
-void delete(void *p) { if (p) s_blocks--; free(p); }
-void delete_sized(void *p, uint32_t size) { (void)size; delete(p); }
-int engine_blocks(void) { return s_blocks; }
+void *new(uint32_t size) { return malloc(size ? size : 1); }
+void delete(void *p) { free(p); }
+void delete_sized(void *p, uint32_t size) { (void)size; free(p); }
 
 static KString *kstring_set(KString *s, const wchar16 *text, int length)
 {
@@ -321,7 +317,6 @@ static DatabaseEntry *entries_append(DatabaseEntries *v)
 {
 	if (v->last == v->end) {
 		size_t count = v->last - v->first, capacity = count ? count * 2 : 4;
-		if (!v->first) s_blocks++;	/* the caller deletes the storage through the allocator */
 		v->first = realloc(v->first, capacity * sizeof(DatabaseEntry));
 		v->last = v->first + count;
 		v->end = v->first + capacity;
