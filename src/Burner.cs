@@ -51,7 +51,7 @@ namespace BelnoVex
 
 				// First word: the handle that Module1.GetBurner reads; then one pointer per callback.
 				m_pCallbacks = (_Callbacks*)NewSDK.new_operator((uint)sizeof(_Callbacks));
-				Module1.InitBurnerHandle((ak*)m_pCallbacks);
+				Module1.InitBurnerHandle((BurnerHandle*)m_pCallbacks);
 				GCHandle hBurner = GCHandle.FromIntPtr(new IntPtr(*(int*)m_pCallbacks));
 				hBurner.Target = this;
 				for (int i = 0; i < m_vCallbacks.Length; i++)
@@ -202,7 +202,7 @@ namespace BelnoVex
 					Module1.kj(m_pFoxBurner);
 					NewSDK.delete_operator(m_pFoxBurner, (uint)sizeof(NewSDK.FoxBurner));
 					m_pFoxBurner = null;
-					Module1.FreeBurnerHandle((ak*)m_pCallbacks);
+					Module1.FreeBurnerHandle((BurnerHandle*)m_pCallbacks);
 					NewSDK.delete_operator(m_pCallbacks, (uint)sizeof(_Callbacks));
 					m_pCallbacks = null;
 				}

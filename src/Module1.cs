@@ -1,4 +1,4 @@
-using b;
+using CrtImplementationDetails;
 using BelnoVex;
 using InternetDBGUI;
 using NewSDK;
@@ -16,25 +16,25 @@ using System.Threading;
 internal partial class Module1
 {
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static b.Progress VtablesProgress;
+    internal static CrtImplementationDetails.Progress VtablesProgress;
 
     [System.Runtime.CompilerServices.FixedAddressValueType]
     internal static int Uninitialized;
 
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static b.Progress NativeProgress;
+    internal static CrtImplementationDetails.Progress NativeProgress;
 
     [System.Runtime.CompilerServices.FixedAddressValueType]
     internal static int Initialized;
 
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static b.Progress PerProcessProgress;
+    internal static CrtImplementationDetails.Progress PerProcessProgress;
 
     [System.Runtime.CompilerServices.FixedAddressValueType]
     internal static bool IsDefaultDomain;
 
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static b.Progress PerAppDomainProgress;
+    internal static CrtImplementationDetails.Progress PerAppDomainProgress;
 
     [System.Runtime.CompilerServices.FixedAddressValueType]
     internal static unsafe delegate*<void>* __onexitend_app_domain;
@@ -946,7 +946,7 @@ internal partial class Module1
     /// Frees a vector of 4-byte elements laid out as begin, last and end-of-capacity words, then
     /// zeroes all three so a repeated call does nothing.
     /// </summary>
-    internal static unsafe void TidyVector(std.d* me)
+    internal static unsafe void TidyVector(std.vector* me)
     {
         uint num = (uint)(*(int*)me);
         if (num != 0)
@@ -964,7 +964,7 @@ internal partial class Module1
     /// Destroys each 40-byte track record from begin up to last, then releases storage sized by
     /// capacity, and zeroes the three words.
     /// </summary>
-    internal static unsafe void TidyTrackVector(std.v* me)
+    internal static unsafe void TidyTrackVector(std.TrackVector* me)
     {
         FreeDBTrackInformation* ptr2;
         uint num = (uint)(*(int*)me);
@@ -994,13 +994,13 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.o* VectorEnd(std.v* vector, std.o* result)
+    internal static unsafe std.TrackIterator* VectorEnd(std.TrackVector* vector, std.TrackIterator* result)
     {
         *(int*)result = *(int*)((byte*)vector + 4);
         return result;
     }
 
-    internal static unsafe std.o* VectorBegin(std.v* vector, std.o* result)
+    internal static unsafe std.TrackIterator* VectorBegin(std.TrackVector* vector, std.TrackIterator* result)
     {
         *(int*)result = *(int*)vector;
         return result;
@@ -1133,39 +1133,39 @@ internal partial class Module1
     {
         // The first word of the callback block holds a GCHandle to the managed burner, and that
         // same object is passed as both target and sender.
-        GetBurner((ak*)pCallbacks).Fire_ProcessEvent(GetSender((ak*)pCallbacks), new ProcessEventArgs(fPercent, fDeviceBuffer, fCache, dBytesWritten, dImageSize));
+        GetBurner((BurnerHandle*)pCallbacks).Fire_ProcessEvent(GetSender((BurnerHandle*)pCallbacks), new ProcessEventArgs(fPercent, fDeviceBuffer, fCache, dBytesWritten, dImageSize));
     }
 
     internal static unsafe void OnFinalize(_Callbacks* pCallbacks)
     {
-        GetBurner((ak*)pCallbacks).Fire_FinalizeEvent(GetSender((ak*)pCallbacks), EventArgs.Empty);
+        GetBurner((BurnerHandle*)pCallbacks).Fire_FinalizeEvent(GetSender((BurnerHandle*)pCallbacks), EventArgs.Empty);
     }
 
     internal static unsafe void OnJobDone(_Callbacks* pCallbacks)
     {
-        GetBurner((ak*)pCallbacks).Fire_JobDoneEvent(GetSender((ak*)pCallbacks), EventArgs.Empty);
+        GetBurner((BurnerHandle*)pCallbacks).Fire_JobDoneEvent(GetSender((BurnerHandle*)pCallbacks), EventArgs.Empty);
     }
 
     internal static unsafe void OnStartVerify(_Callbacks* pCallbacks)
     {
-        GetBurner((ak*)pCallbacks).Fire_StartVerifyEvent(GetSender((ak*)pCallbacks), EventArgs.Empty);
+        GetBurner((BurnerHandle*)pCallbacks).Fire_StartVerifyEvent(GetSender((BurnerHandle*)pCallbacks), EventArgs.Empty);
     }
 
     internal static unsafe void OnVerifyDone(int nNumErrors, _Callbacks* pCallbacks)
     {
-        GetBurner((ak*)pCallbacks).Fire_VerifyDoneEvent(GetSender((ak*)pCallbacks), new VerifyDoneEventArgs(nNumErrors));
+        GetBurner((BurnerHandle*)pCallbacks).Fire_VerifyDoneEvent(GetSender((BurnerHandle*)pCallbacks), new VerifyDoneEventArgs(nNumErrors));
     }
 
     internal static unsafe void OnBurnFile(char* pcFileName, _Callbacks* pUserData)
     {
-        GetBurner((ak*)pUserData).Fire_BurnFileEvent(GetSender((ak*)pUserData), new BurnFileEventArgs(to_string_t(pcFileName)));
+        GetBurner((BurnerHandle*)pUserData).Fire_BurnFileEvent(GetSender((BurnerHandle*)pUserData), new BurnFileEventArgs(to_string_t(pcFileName)));
     }
 
     internal static unsafe sbyte OnCompareFilesForArrangement(SFileEntry* pFile1, SFileEntry* pFile2, _Callbacks* pCallbacks)
     {
         CompareFilesForArrangementEventArgs e = new CompareFilesForArrangementEventArgs(SFileEntryToFileEntry(pFile1), SFileEntryToFileEntry(pFile2));
         // The managed bool result is narrowed to 1 or 0 for the native caller.
-        return (sbyte)(GetBurner((ak*)pCallbacks).Fire_CompareFilesForArrangementEvent(GetSender((ak*)pCallbacks), e) ? 1 : 0);
+        return (sbyte)(GetBurner((BurnerHandle*)pCallbacks).Fire_CompareFilesForArrangementEvent(GetSender((BurnerHandle*)pCallbacks), e) ? 1 : 0);
     }
 
     internal static unsafe SRAWTrackToAdd* ConvertRawTrack(SRAWTrackToAdd* cRawTrackToAdd, RawTrack rawTrackToAdd)
@@ -1185,7 +1185,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe BelnoVex.Burner GetBurner(ak* Data)
+    internal static unsafe BelnoVex.Burner GetBurner(BurnerHandle* Data)
     {
         // The handle is read as a 32-bit int, which ties this layout to a 32-bit process.
         IntPtr intPtr = new IntPtr(*(int*)Data);
@@ -1194,7 +1194,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe BelnoVex.Burner GetSender(ak* Data)
+    internal static unsafe BelnoVex.Burner GetSender(BurnerHandle* Data)
     {
         IntPtr intPtr = new IntPtr(*(int*)Data);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -1207,7 +1207,7 @@ internal partial class Module1
     /// </summary>
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void FreeBurnerHandle(ak* Data)
+    internal static unsafe void FreeBurnerHandle(BurnerHandle* Data)
     {
         IntPtr intPtr = new IntPtr(*(int*)Data);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -1220,7 +1220,7 @@ internal partial class Module1
     /// holder frees its own handle.
     /// </summary>
     [SpecialName]
-    internal static unsafe ak* CopyBurnerHandle(ak* Data, ak* value)
+    internal static unsafe BurnerHandle* CopyBurnerHandle(BurnerHandle* Data, BurnerHandle* value)
     {
         IntPtr intPtr = new IntPtr(*(int*)value);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -1234,14 +1234,14 @@ internal partial class Module1
     /// </summary>
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    internal static unsafe ak* InitBurnerHandle(ak* me)
+    internal static unsafe BurnerHandle* InitBurnerHandle(BurnerHandle* me)
     {
         IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
         *(int*)me = (int)intPtr.ToPointer();
         return me;
     }
 
-    internal static unsafe void DestroyIntVector(std.al* me)
+    internal static unsafe void DestroyIntVector(std.IntVector* me)
     {
         TidyIntVector(me);
     }
@@ -1249,7 +1249,7 @@ internal partial class Module1
     /// <summary>
     /// Same layout and rule as TidyVector: begin, last and capacity words, zeroed after release.
     /// </summary>
-    internal static unsafe void TidyIntVector(std.al* me)
+    internal static unsafe void TidyIntVector(std.IntVector* me)
     {
         uint num = (uint)(*(int*)me);
         if (num != 0)
@@ -1387,7 +1387,7 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe void InitializeDefaultAppDomain(LanguageSupport* pOpType)
     {
-        SetHandleString((av*)pOpType, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        SetHandleString((StringHandle*)pOpType, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         hw();
     }
 
@@ -1395,7 +1395,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe void InitializeUninitializer(LanguageSupport* pOpType)
     {
-        SetHandleString((av*)pOpType, "The C++ module failed to load during registration for the unload events.\n");
+        SetHandleString((StringHandle*)pOpType, "The C++ module failed to load during registration for the unload events.\n");
         RegisterUnloadHandler(new EventHandler(DomainUnload));
     }
 
@@ -1467,14 +1467,14 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe LanguageSupport* ConstructLanguageSupport(LanguageSupport* me)
     {
-        InitStringHandle((av*)me);
+        InitStringHandle((StringHandle*)me);
         return me;
     }
 
     [SecurityCritical]
     internal static unsafe void DestroyLanguageSupport(LanguageSupport* me)
     {
-        FreeStringHandle((av*)me);
+        FreeStringHandle((StringHandle*)me);
     }
 
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
@@ -1486,7 +1486,7 @@ internal partial class Module1
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
-            SetHandleString((av*)pOpType, "The C++ module failed to load.\n");
+            SetHandleString((StringHandle*)pOpType, "The C++ module failed to load.\n");
             // The empty try with the increment in finally makes sure the count and the flag are
             // updated together. This lets the catch block decide reliably whether Cleanup must
             // undo the increment.
@@ -1511,12 +1511,12 @@ internal partial class Module1
 
             // The message reported is whatever the last completed step stored in the handle
             // string, which identifies the stage that failed.
-            ThrowModuleLoadException(GetHandleString((av*)pOpType), innerException);
+            ThrowModuleLoadException(GetHandleString((StringHandle*)pOpType), innerException);
         }
     }
 
     [SecuritySafeCritical]
-    internal static unsafe string GetHandleString(av* Data)
+    internal static unsafe string GetHandleString(StringHandle* Data)
     {
         IntPtr intPtr = new IntPtr(*(int*)Data);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -1525,7 +1525,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe av* SetHandleString(av* Data, string value)
+    internal static unsafe StringHandle* SetHandleString(StringHandle* Data, string value)
     {
         IntPtr intPtr = new IntPtr(*(int*)Data);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -1535,7 +1535,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void FreeStringHandle(av* Data)
+    internal static unsafe void FreeStringHandle(StringHandle* Data)
     {
         IntPtr intPtr = new IntPtr(*(int*)Data);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -1545,7 +1545,7 @@ internal partial class Module1
 
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    internal static unsafe av* InitStringHandle(av* me)
+    internal static unsafe StringHandle* InitStringHandle(StringHandle* me)
     {
         IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
         *(int*)me = (int)intPtr.ToPointer();

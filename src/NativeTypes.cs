@@ -41,13 +41,13 @@ struct _Callbacks
 
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size=4)]
 [System.Runtime.CompilerServices.NativeCppClass]
-struct ak
+struct BurnerHandle
 {
 }
 
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size=4)]
 [System.Runtime.CompilerServices.NativeCppClass]
-struct av
+struct StringHandle
 {
 }
 
@@ -301,25 +301,25 @@ namespace std
 {
 	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size=12)]
 	[System.Runtime.CompilerServices.NativeCppClass]
-	struct d
+	struct vector
 	{
 	}
 
 	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size=12)]
 	[System.Runtime.CompilerServices.NativeCppClass]
-	struct v
+	struct TrackVector
 	{
 	}
 
 	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size=12)]
 	[System.Runtime.CompilerServices.NativeCppClass]
-	struct al
+	struct IntVector
 	{
 	}
 
 	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size=4)]
 	[System.Runtime.CompilerServices.NativeCppClass]
-	struct o
+	struct TrackIterator
 	{
 	}
 }
@@ -333,7 +333,7 @@ namespace a
 	}
 }
 
-namespace b
+namespace CrtImplementationDetails
 {
 	enum Progress
 	{
