@@ -51,23 +51,23 @@ internal partial class Module1
     /////////////////////////////////////////////////////////////////
     /// C++ runtime start-up state
     #region
-    internal static bool eb;               // native code was initialized by this module
-    internal static bool ei;               // native initialization was started from managed code
-    internal static bool ef;               // the C runtime must be shut down with _cexit
-    internal static bool dz;               // the loader asked for native start-up
-    internal static int ec;                // domains that hold the module
-    internal static unsafe delegate*<void>* es;   // process exit list, encoded
-    internal static unsafe delegate*<void>* ew;   // its end, encoded
-    internal static uint et;               // its capacity
+    internal static bool NativeInitialized;             // native code was initialized by this module
+    internal static bool NativeInitStartedFromManaged;  // native initialization was started from managed code
+    internal static bool CrtExitPending;                // the C runtime must be shut down with _cexit
+    internal static bool NativeStartupRequested;        // the loader asked for native start-up
+    internal static int DomainCount;                    // domains that hold the module
+    internal static unsafe delegate*<void>* __onexitbegin_m;    // process exit list, encoded
+    internal static unsafe delegate*<void>* __onexitend_m;      // its end, encoded
+    internal static uint __exit_list_size;              // its capacity
     internal static uint __scrt_native_dllmain_reason;
     internal static __scrt_native_startup_state __scrt_current_native_startup_state;
 
-    internal static bool hs()
+    internal static bool IsNativeStartupRequested()
     {
-        return dz;
+        return NativeStartupRequested;
     }
 
-    internal static bool ht()
+    internal static bool IsInDefaultDomain()
     {
         return IsDefaultDomain;
     }
@@ -75,7 +75,7 @@ internal partial class Module1
     /// <summary>
     /// Initializes the default domain: its process-wide exit list.
     /// </summary>
-    internal static void hw()
+    internal static void InitializeProcessExitList()
     {
         _initatexit_m();
     }
@@ -83,7 +83,7 @@ internal partial class Module1
     /// <summary>
     /// Initializes the module for the current domain.
     /// </summary>
-    internal static unsafe void il(LanguageSupport* pOpType)
+    internal static unsafe void InitializeCurrentDomain(LanguageSupport* pOpType)
     {
         IsDefaultDomain = AppDomain.CurrentDomain.IsDefaultAppDomain();
         if (IsDefaultDomain)
@@ -99,23 +99,23 @@ internal partial class Module1
     /// <summary>
     /// Shuts down the default domain after the last domain has left.
     /// </summary>
-    internal static unsafe void ip()
+    internal static unsafe void UninitializeDefaultDomain()
     {
         NativeExit(null);
     }
 
-    internal static unsafe void jd(object value)
+    internal static unsafe void AllocLockHandle(object value)
     {
         LockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
     }
 
-    internal static object je()
+    internal static object GetLockObject()
     {
         ValueType handle = GetLockHandle();
         return handle == null ? null : ((GCHandle)handle).Target;
     }
 
-    internal static unsafe void jf()
+    internal static unsafe void FreeLockObject()
     {
         ValueType handle = GetLockHandle();
         if (handle != null)
@@ -132,7 +132,7 @@ internal partial class Module1
 
     internal static unsafe void _exit_callback()
     {
-        RunExitList(ref es, ref ew);
+        RunExitList(ref __onexitbegin_m, ref __onexitend_m);
     }
 
     /// <summary>

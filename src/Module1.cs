@@ -1338,15 +1338,15 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsNativeInitPending()
     {
-        // Native init is pending if the first check passes and eb is not set, or the second check
-        // passes, ei is not set and native startup has not begun.
-        return (byte)(((hs() && !eb) || (ht() && !ei && (int)__scrt_current_native_startup_state == 0)) ? 1 : 0) != 0;
+        // Native init is pending if start-up was requested and native code is not initialized, or,
+        // in the default domain, it was not started from managed code and startup has not begun.
+        return (byte)(((IsNativeStartupRequested() && !NativeInitialized) || (IsInDefaultDomain() && !NativeInitStartedFromManaged && (int)__scrt_current_native_startup_state == 0)) ? 1 : 0) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool GetStartupFlag()
     {
-        return dz;
+        return NativeStartupRequested;
     }
 
     internal static void ResetInitialized()
@@ -1388,7 +1388,7 @@ internal partial class Module1
     internal static unsafe void InitializeDefaultAppDomain(LanguageSupport* pOpType)
     {
         SetHandleString((StringHandle*)pOpType, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        hw();
+        InitializeProcessExitList();
     }
 
     [SecurityCritical]
@@ -1408,18 +1408,18 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe int NativeExit(void* cookie)
     {
-        // The exit callbacks run before the flags are reset. _cexit runs only when ef is set, and
-        // the startup state then returns to 0 so a later load can start again.
+        // The exit callbacks run before the flags are reset. _cexit runs only when CrtExitPending is
+        // set, and the startup state then returns to 0 so a later load can start again.
         _exit_callback();
-        eb = false;
-        if (ef)
+        NativeInitialized = false;
+        if (CrtExitPending)
         {
             _cexit();
             __scrt_current_native_startup_state = (__scrt_native_startup_state)0;
-            ef = false;
+            CrtExitPending = false;
         }
 
-        ei = false;
+        NativeInitStartedFromManaged = false;
         return 0;
     }
 
@@ -1432,12 +1432,13 @@ internal partial class Module1
         // again. It is skipped if initialisation never completed.
         if (Initialized != 0 && Interlocked.Exchange(ref Uninitialized, 1) == 0)
         {
-            // Only the last domain to leave, the one that takes the shared count to zero, runs ip.
-            bool flag = Interlocked.Decrement(ref ec) == 0;
+            // Only the last domain to leave, the one that takes the shared count to zero, runs
+            // UninitializeDefaultDomain.
+            bool flag = Interlocked.Decrement(ref DomainCount) == 0;
             RunAppExitCallbacks();
             if (flag)
             {
-                ip();
+                UninitializeDefaultDomain();
             }
         }
     }
@@ -1451,11 +1452,11 @@ internal partial class Module1
         {
             // The same steps as DomainUnload, used when loading fails after the count was raised.
             // A second failure here is wrapped together with the original one.
-            bool flag = Interlocked.Decrement(ref ec) == 0;
+            bool flag = Interlocked.Decrement(ref DomainCount) == 0;
             RunAppExitCallbacks();
             if (flag)
             {
-                ip();
+                UninitializeDefaultDomain();
             }
         }
         catch (Exception ex)
@@ -1496,11 +1497,11 @@ internal partial class Module1
             }
             finally
             {
-                Interlocked.Increment(ref ec);
+                Interlocked.Increment(ref DomainCount);
                 flag = true;
             }
 
-            il(pOpType);
+            InitializeCurrentDomain(pOpType);
         }
         catch (Exception innerException)
         {
@@ -1569,9 +1570,10 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe void SetLockObject(object value)
     {
-        // The handle is cleared before jd stores the new object, so no stale handle survives.
+        // The handle is cleared before AllocLockHandle stores the new object, so no stale handle
+        // survives.
         LockHandle = null;
-        jd(value);
+        AllocLockHandle(value);
     }
 
     [DebuggerStepThrough]
@@ -1579,7 +1581,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsLockCreated()
     {
-        return (byte)((je() != null) ? 1 : 0) != 0;
+        return (byte)((GetLockObject() != null) ? 1 : 0) != 0;
     }
 
     [SecurityCritical]
@@ -1602,10 +1604,10 @@ internal partial class Module1
     internal static void RemoveLockReference()
     {
         LockCount--;
-        // Dropping the last reference releases the lock object through jf.
+        // Dropping the last reference releases the lock object through FreeLockObject.
         if (LockCount == 0)
         {
-            jf();
+            FreeLockObject();
         }
     }
 
@@ -1636,9 +1638,9 @@ internal partial class Module1
             // 128 bytes hold 32 four-byte function pointers, matching the size of 32 recorded
             // below. The stored pointer is encoded and must be decoded before use.
             IntPtr intPtr = Marshal.AllocHGlobal(128);
-            es = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
-            ew = es;
-            et = 32u;
+            __onexitbegin_m = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size = 32u;
             result = 1;
         }
 
