@@ -1188,17 +1188,15 @@ internal partial class Module1
     internal static unsafe BelnoVex.Burner GetBurner(BurnerHandle* Data)
     {
         // The handle is read as a 32-bit int, which ties this layout to a 32-bit process.
-        IntPtr intPtr = new IntPtr(*(int*)Data);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        return (BelnoVex.Burner)gCHandle.Target;
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)Data);
+        return (BelnoVex.Burner)handle.Target;
     }
 
     [SecuritySafeCritical]
     internal static unsafe BelnoVex.Burner GetSender(BurnerHandle* Data)
     {
-        IntPtr intPtr = new IntPtr(*(int*)Data);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        return (BelnoVex.Burner)gCHandle.Target;
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)Data);
+        return (BelnoVex.Burner)handle.Target;
     }
 
     /// <summary>
@@ -1209,9 +1207,8 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe void FreeBurnerHandle(BurnerHandle* Data)
     {
-        IntPtr intPtr = new IntPtr(*(int*)Data);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Free();
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)Data);
+        handle.Free();
         *(int*)Data = 0;
     }
 
@@ -1222,10 +1219,9 @@ internal partial class Module1
     [SpecialName]
     internal static unsafe BurnerHandle* CopyBurnerHandle(BurnerHandle* Data, BurnerHandle* value)
     {
-        IntPtr intPtr = new IntPtr(*(int*)value);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        IntPtr intPtr2 = (IntPtr)GCHandle.Alloc(gCHandle.Target);
-        *(int*)Data = (int)intPtr2.ToPointer();
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)value);
+        IntPtr copy = (IntPtr)GCHandle.Alloc(handle.Target);
+        *(int*)Data = (int)copy.ToPointer();
         return Data;
     }
 
@@ -1316,15 +1312,14 @@ internal partial class Module1
     {
         // Follows the standard GUID memory layout: a 32-bit field, two 16-bit fields, then eight
         // single bytes.
-        Guid result = new Guid((uint)(*(int*)guid), *(ushort*)((byte*)guid + 4), *(ushort*)((byte*)guid + 6), *((byte*)guid + 8), *((byte*)guid + 9), *((byte*)guid + 10), *((byte*)guid + 11), *((byte*)guid + 12), *((byte*)guid + 13), *((byte*)guid + 14), *((byte*)guid + 15));
-        return result;
+        return new Guid((uint)(*(int*)guid), *(ushort*)((byte*)guid + 4), *(ushort*)((byte*)guid + 6), *((byte*)guid + 8), *((byte*)guid + 9), *((byte*)guid + 10), *((byte*)guid + 11), *((byte*)guid + 12), *((byte*)guid + 13), *((byte*)guid + 14), *((byte*)guid + 15));
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool __scrt_is_safe_for_managed_code()
     {
         // True only once the native DllMain reason is above 1.
-        return ((__scrt_native_dllmain_reason > 1u) ? 1 : 0) != 0;
+        return __scrt_native_dllmain_reason > 1u;
     }
 
     [SecuritySafeCritical]
@@ -1340,7 +1335,7 @@ internal partial class Module1
     {
         // Native init is pending if start-up was requested and native code is not initialized, or,
         // in the default domain, it was not started from managed code and startup has not begun.
-        return (byte)(((IsNativeStartupRequested() && !NativeInitialized) || (IsInDefaultDomain() && !NativeInitStartedFromManaged && (int)__scrt_current_native_startup_state == 0)) ? 1 : 0) != 0;
+        return (IsNativeStartupRequested() && !NativeInitialized) || (IsInDefaultDomain() && !NativeInitStartedFromManaged && __scrt_current_native_startup_state == 0);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1366,22 +1361,22 @@ internal partial class Module1
 
     internal static void ResetPerAppDomainProgress()
     {
-        PerAppDomainProgress = (Progress)0;
+        PerAppDomainProgress = 0;
     }
 
     internal static void ResetPerProcessProgress()
     {
-        PerProcessProgress = (Progress)0;
+        PerProcessProgress = 0;
     }
 
     internal static void ResetVtablesProgress()
     {
-        VtablesProgress = (Progress)0;
+        VtablesProgress = 0;
     }
 
     internal static void ResetNativeProgress()
     {
-        NativeProgress = (Progress)0;
+        NativeProgress = 0;
     }
 
     [SecuritySafeCritical]
@@ -1415,7 +1410,7 @@ internal partial class Module1
         if (CrtExitPending)
         {
             _cexit();
-            __scrt_current_native_startup_state = (__scrt_native_startup_state)0;
+            __scrt_current_native_startup_state = 0;
             CrtExitPending = false;
         }
 
@@ -1519,18 +1514,16 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe string GetHandleString(StringHandle* Data)
     {
-        IntPtr intPtr = new IntPtr(*(int*)Data);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        return (string)gCHandle.Target;
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)Data);
+        return (string)handle.Target;
     }
 
     [DebuggerStepThrough]
     [SecurityCritical]
     internal static unsafe StringHandle* SetHandleString(StringHandle* Data, string value)
     {
-        IntPtr intPtr = new IntPtr(*(int*)Data);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Target = value;
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)Data);
+        handle.Target = value;
         return Data;
     }
 
@@ -1538,9 +1531,8 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe void FreeStringHandle(StringHandle* Data)
     {
-        IntPtr intPtr = new IntPtr(*(int*)Data);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Free();
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)Data);
+        handle.Free();
         *(int*)Data = 0;
     }
 
@@ -1559,8 +1551,7 @@ internal partial class Module1
     {
         if (LockHandle != null)
         {
-            IntPtr intPtr = new IntPtr(LockHandle);
-            return (ValueType)GCHandle.FromIntPtr(intPtr);
+            return (ValueType)GCHandle.FromIntPtr(new IntPtr(LockHandle));
         }
 
         return null;
@@ -1581,7 +1572,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsLockCreated()
     {
-        return (byte)((GetLockObject() != null) ? 1 : 0) != 0;
+        return GetLockObject() != null;
     }
 
     [SecurityCritical]
@@ -1631,9 +1622,8 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe int _initatexit_m()
     {
-        bool flag = true;
         int result = 0;
-        if (AcquireLock() == flag)
+        if (AcquireLock())
         {
             // 128 bytes hold 32 four-byte function pointers, matching the size of 32 recorded
             // below. The stored pointer is encoded and must be decoded before use.
@@ -1651,8 +1641,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe int _initatexit_app_domain()
     {
-        bool flag = true;
-        if (AcquireLock().Equals(flag))
+        if (AcquireLock())
         {
             IntPtr intPtr = Marshal.AllocHGlobal(128);
             __onexitbegin_app_domain = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
