@@ -852,23 +852,23 @@ internal partial class Module1
         }
 
         void* ptr;
-        uint num = _Count * _Sz;
+        uint size = _Count * _Sz;
         // Only blocks of 4096 bytes or more take the aligned path, and Deallocate must apply the
         // same threshold to the same count and size, or it will read a raw pointer that was never
         // written.
-        if (_Try_aligned_allocation && 4096u <= num)
+        if (_Try_aligned_allocation && 4096u <= size)
         {
-            uint num2;
+            uint raw;
             // Room for 31 bytes of alignment slack plus a 4-byte slot holding the raw pointer. If
-            // the addition wraps, the result is not larger than num, and kc is called.
-            uint num3 = num + 35u;
-            if (num3 <= num)
+            // the addition wraps, the result is not larger than size, and kc is called.
+            uint paddedSize = size + 35u;
+            if (paddedSize <= size)
             {
                 kc();
             }
 
-            num2 = (uint)@new(num3);
-            if (num2 == 0u)
+            raw = (uint)@new(paddedSize);
+            if (raw == 0u)
             {
                 _invalid_parameter_noinfo_noreturn();
             }
@@ -876,12 +876,12 @@ internal partial class Module1
             // Over-allocates by 35 bytes and rounds up to a 32-byte boundary, leaving at least 4
             // bytes below the aligned pointer. Example: a raw block at 0x1004 gives
             // (0x1004+35)&~31 = 0x1020, and 0x1004 is stored at 0x101C.
-            ptr = (void*)((num2 + 35u) & 0xFFFFFFE0u);
-            *(int*)((byte*)ptr - 4) = (int)num2;
+            ptr = (void*)((raw + 35u) & 0xFFFFFFE0u);
+            *(int*)((byte*)ptr - 4) = (int)raw;
         }
         else
         {
-            ptr = @new(num);
+            ptr = @new(size);
             if (ptr == null)
             {
                 _invalid_parameter_noinfo_noreturn();
@@ -911,27 +911,27 @@ internal partial class Module1
                 _invalid_parameter_noinfo_noreturn();
             }
 
-            uint num = (uint)(*(int*)((byte*)_Ptr - 4));
-            if (num >= (uint)_Ptr)
+            uint raw = (uint)(*(int*)((byte*)_Ptr - 4));
+            if (raw >= (uint)_Ptr)
             {
                 _invalid_parameter_noinfo_noreturn();
             }
 
             // The gap between the aligned and raw pointers must lie between 4 and 35 bytes, the
             // only range Allocate can produce.
-            uint num2 = (uint)((int)(uint)_Ptr - (int)num);
-            if (4u > num2)
+            uint gap = (uint)((int)(uint)_Ptr - (int)raw);
+            if (4u > gap)
             {
                 _invalid_parameter_noinfo_noreturn();
             }
 
-            if (num2 > 35u)
+            if (gap > 35u)
             {
                 _invalid_parameter_noinfo_noreturn();
             }
 
             // Frees the original block from @new, not the aligned address handed to callers.
-            _Ptr = (void*)num;
+            _Ptr = (void*)raw;
         }
 
         delete(_Ptr);
@@ -948,12 +948,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void TidyVector(std.vector* me)
     {
-        uint num = (uint)(*(int*)me);
-        if (num != 0)
+        uint begin = (uint)(*(int*)me);
+        if (begin != 0)
         {
             // The element count comes from capacity (offset 8) minus begin, shifted by 2 for
             // 4-byte elements, and must match the count used when the block was allocated.
-            Deallocate((void*)num, (uint)((int)((uint)(*(int*)((byte*)me + 8)) - num) >> 2), 4u);
+            Deallocate((void*)begin, (uint)((int)((uint)(*(int*)((byte*)me + 8)) - begin) >> 2), 4u);
             *(int*)me = 0;
             *(int*)((byte*)me + 4) = 0;
             *(int*)((byte*)me + 8) = 0;
@@ -966,28 +966,28 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void TidyTrackVector(std.TrackVector* me)
     {
-        FreeDBTrackInformation* ptr2;
-        uint num = (uint)(*(int*)me);
-        if (num != 0)
+        FreeDBTrackInformation* track;
+        uint begin = (uint)(*(int*)me);
+        if (begin != 0)
         {
             FreeDBTrackInformation* end = (FreeDBTrackInformation*)(*(int*)((byte*)me + 4));
-            ptr2 = (FreeDBTrackInformation*)num;
-            if (end != ptr2)
+            track = (FreeDBTrackInformation*)begin;
+            if (end != track)
             {
                 do
                 {
                     // Each element is destroyed in place before its storage is freed. The 0
                     // argument is passed through unchanged to fv.
-                    fv(ptr2, 0u);
-                    ptr2 = (FreeDBTrackInformation*)((byte*)ptr2 + 40);
+                    fv(track, 0u);
+                    track = (FreeDBTrackInformation*)((byte*)track + 40);
                 }
-                while (end != ptr2);
+                while (end != track);
             }
 
-            num = (uint)(*(int*)me);
+            begin = (uint)(*(int*)me);
             // Begin is re-read after the loop. The capacity in bytes is divided by the 40-byte
             // element size to give the same count passed to Allocate.
-            Deallocate((void*)num, (uint)((*(int*)((byte*)me + 8) - (int)num) / 40), 40u);
+            Deallocate((void*)begin, (uint)((*(int*)((byte*)me + 8) - (int)begin) / 40), 40u);
             *(int*)me = 0;
             *(int*)((byte*)me + 4) = 0;
             *(int*)((byte*)me + 8) = 0;
@@ -1067,43 +1067,42 @@ internal partial class Module1
     /// </summary>
     internal static unsafe sbyte* to_string_utf8(string ms)
     {
-        sbyte* ptr = null;
+        sbyte* result = null;
         try
         {
-            IntPtr intPtr = Marshal.StringToHGlobalAnsi(ms);
-            sbyte* ptr2 = (sbyte*)intPtr.ToPointer();
-            sbyte* ptr3 = ptr2;
-            for (; *ptr3 != 0; ptr3++)
+            IntPtr hglobal = Marshal.StringToHGlobalAnsi(ms);
+            sbyte* source = (sbyte*)hglobal.ToPointer();
+            sbyte* end = source;
+            for (; *end != 0; end++)
             {
             }
 
             // Length plus one, so the terminating zero is copied as well.
-            sbyte* ptr4 = (sbyte*)kh((uint)((int)ptr3 - (int)ptr2 + 1));
-            ptr = ptr4;
-            sbyte* ptr5 = ptr2;
+            sbyte* copy = (sbyte*)kh((uint)((int)end - (int)source + 1));
+            result = copy;
+            sbyte* from = source;
             // Source and destination are walked through a single pointer using a fixed difference
             // between the two buffers. The loop stops after copying the zero byte.
-            int num = (int)((int)ptr4 - (int)ptr2);
-            sbyte b;
+            int offset = (int)copy - (int)source;
+            sbyte c;
             do
             {
-                b = *ptr5;
-                *(sbyte*)((nint)num + (nint)ptr5) = b;
-                ptr5++;
+                c = *from;
+                *(sbyte*)((nint)offset + (nint)from) = c;
+                from++;
             }
-            while (b != 0);
+            while (c != 0);
 
-            IntPtr hglobal = (IntPtr)ptr2;
             // The temporary HGlobal copy is always freed once duplicated. An exception before this
             // point leaves it allocated and returns null.
             Marshal.FreeHGlobal(hglobal);
         }
         catch (Exception)
         {
-            ptr = null;
+            result = null;
         }
 
-        return ptr;
+        return result;
     }
 
     /// <summary>
@@ -1247,10 +1246,10 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void TidyIntVector(std.IntVector* me)
     {
-        uint num = (uint)(*(int*)me);
-        if (num != 0)
+        uint begin = (uint)(*(int*)me);
+        if (begin != 0)
         {
-            Deallocate((void*)num, (uint)((int)((uint)(*(int*)((byte*)me + 8)) - num) >> 2), 4u);
+            Deallocate((void*)begin, (uint)((int)((uint)(*(int*)((byte*)me + 8)) - begin) >> 2), 4u);
             *(int*)me = 0;
             *(int*)((byte*)me + 4) = 0;
             *(int*)((byte*)me + 8) = 0;
@@ -1429,9 +1428,9 @@ internal partial class Module1
         {
             // Only the last domain to leave, the one that takes the shared count to zero, runs
             // UninitializeDefaultDomain.
-            bool flag = Interlocked.Decrement(ref DomainCount) == 0;
+            bool isLastDomain = Interlocked.Decrement(ref DomainCount) == 0;
             RunAppExitCallbacks();
-            if (flag)
+            if (isLastDomain)
             {
                 UninitializeDefaultDomain();
             }
@@ -1447,9 +1446,9 @@ internal partial class Module1
         {
             // The same steps as DomainUnload, used when loading fails after the count was raised.
             // A second failure here is wrapped together with the original one.
-            bool flag = Interlocked.Decrement(ref DomainCount) == 0;
+            bool isLastDomain = Interlocked.Decrement(ref DomainCount) == 0;
             RunAppExitCallbacks();
-            if (flag)
+            if (isLastDomain)
             {
                 UninitializeDefaultDomain();
             }
@@ -1478,12 +1477,12 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe void InitializeLanguageSupport(LanguageSupport* pOpType)
     {
-        bool flag = false;
+        bool countRaised = false;
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
             SetHandleString((StringHandle*)pOpType, "The C++ module failed to load.\n");
-            // The empty try with the increment in finally makes sure the count and the flag are
+            // The empty try with the increment in finally makes sure the count and countRaised are
             // updated together. This lets the catch block decide reliably whether Cleanup must
             // undo the increment.
             RuntimeHelpers.PrepareConstrainedRegions();
@@ -1493,14 +1492,14 @@ internal partial class Module1
             finally
             {
                 Interlocked.Increment(ref DomainCount);
-                flag = true;
+                countRaised = true;
             }
 
             InitializeCurrentDomain(pOpType);
         }
         catch (Exception innerException)
         {
-            if (flag)
+            if (countRaised)
             {
                 Cleanup(pOpType, innerException);
             }
