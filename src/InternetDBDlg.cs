@@ -166,7 +166,7 @@ namespace BelnoVex
             }
             if (m_vMatches != null)
             {
-                ((DatabaseEntries*)m_vMatches)->Dispose();
+                m_vMatches->Dispose();
                 BelnoVex.NewSDK.delete_operator(m_vMatches, (uint)sizeof(BelnoVex.DatabaseEntries));
             }
         }
