@@ -83,16 +83,16 @@ internal partial class Module1
     /// <summary>
     /// Initializes the module for the current domain.
     /// </summary>
-    internal static unsafe void InitializeCurrentDomain(LanguageSupport* pOpType)
+    internal static unsafe void InitializeCurrentDomain(LanguageSupport* pLanguageSupport)
     {
         IsDefaultDomain = AppDomain.CurrentDomain.IsDefaultAppDomain();
         if (IsDefaultDomain)
         {
-            InitializeDefaultAppDomain(pOpType);
+            InitializeDefaultAppDomain(pLanguageSupport);
         }
 
         _initatexit_app_domain();
-        InitializeUninitializer(pOpType);
+        InitializeUninitializer(pLanguageSupport);
         Initialized = 1;
     }
 

@@ -1379,17 +1379,17 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe void InitializeDefaultAppDomain(LanguageSupport* pOpType)
+    internal static unsafe void InitializeDefaultAppDomain(LanguageSupport* pLanguageSupport)
     {
-        SetHandleString((StringHandle*)pOpType, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        SetHandleString((StringHandle*)pLanguageSupport, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         InitializeProcessExitList();
     }
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void InitializeUninitializer(LanguageSupport* pOpType)
+    internal static unsafe void InitializeUninitializer(LanguageSupport* pLanguageSupport)
     {
-        SetHandleString((StringHandle*)pOpType, "The C++ module failed to load during registration for the unload events.\n");
+        SetHandleString((StringHandle*)pLanguageSupport, "The C++ module failed to load during registration for the unload events.\n");
         RegisterUnloadHandler(new EventHandler(DomainUnload));
     }
 
@@ -1440,7 +1440,7 @@ internal partial class Module1
     [SecurityCritical]
     [DebuggerStepThrough]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    internal static unsafe void Cleanup(LanguageSupport* pOpType, Exception innerException)
+    internal static unsafe void Cleanup(LanguageSupport* pLanguageSupport, Exception innerException)
     {
         try
         {
@@ -1475,13 +1475,13 @@ internal partial class Module1
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void InitializeLanguageSupport(LanguageSupport* pOpType)
+    internal static unsafe void InitializeLanguageSupport(LanguageSupport* pLanguageSupport)
     {
         bool countRaised = false;
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
-            SetHandleString((StringHandle*)pOpType, "The C++ module failed to load.\n");
+            SetHandleString((StringHandle*)pLanguageSupport, "The C++ module failed to load.\n");
             // The empty try with the increment in finally makes sure the count and countRaised are
             // updated together. This lets the catch block decide reliably whether Cleanup must
             // undo the increment.
@@ -1495,18 +1495,18 @@ internal partial class Module1
                 countRaised = true;
             }
 
-            InitializeCurrentDomain(pOpType);
+            InitializeCurrentDomain(pLanguageSupport);
         }
         catch (Exception innerException)
         {
             if (countRaised)
             {
-                Cleanup(pOpType, innerException);
+                Cleanup(pLanguageSupport, innerException);
             }
 
             // The message reported is whatever the last completed step stored in the handle
             // string, which identifies the stage that failed.
-            ThrowModuleLoadException(GetHandleString((StringHandle*)pOpType), innerException);
+            ThrowModuleLoadException(GetHandleString((StringHandle*)pLanguageSupport), innerException);
         }
     }
 
