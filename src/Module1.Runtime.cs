@@ -62,16 +62,6 @@ internal partial class Module1
     internal static uint __scrt_native_dllmain_reason;
     internal static __scrt_native_startup_state __scrt_current_native_startup_state;
 
-    internal static bool IsNativeStartupRequested()
-    {
-        return NativeStartupRequested;
-    }
-
-    internal static bool IsInDefaultDomain()
-    {
-        return IsDefaultDomain;
-    }
-
     /// <summary>
     /// Initializes the default domain: its process-wide exit list.
     /// </summary>

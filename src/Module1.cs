@@ -1334,7 +1334,7 @@ internal partial class Module1
     {
         // Native init is pending if start-up was requested and native code is not initialized, or,
         // in the default domain, it was not started from managed code and startup has not begun.
-        return (IsNativeStartupRequested() && !NativeInitialized) || (IsInDefaultDomain() && !NativeInitStartedFromManaged && __scrt_current_native_startup_state == 0);
+        return (GetStartupFlag() && !NativeInitialized) || (IsDefaultDomain && !NativeInitStartedFromManaged && __scrt_current_native_startup_state == 0);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
